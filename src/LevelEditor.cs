@@ -898,11 +898,11 @@ namespace DorlaRen
         {
             int x = 0;
 
-            // Copies the bottom half onto the top. It walks upward from mid-1 to row 1, and row
-            // mid-x reads row mid+x. With an even total size the last source row is height-1, the
-            // border, so the top inner row picks up the border value 'Q'. With total 10: mid=5, x
-            // runs to 4, and row 1 reads row 9.
-            for (int j = array.GetLength(1) / 2 - 1; j > 0; j--)
+            // Copies the bottom half onto the top. It walks upward from mid-1, and row mid-x reads
+            // row mid+x, stopping before the source row would be the border. With an even total
+            // size the top inner row is left as it is, as FlipDown leaves its counterpart. With
+            // total 10: mid=5, x runs to 3, and row 2 reads row 8.
+            for (int j = array.GetLength(1) / 2 - 1; j > 0 && j + (x + 1) * 2 < array.GetLength(1) - 1; j--)
             {
                 x++;
                 for (int i = 1; i < array.GetLength(0) - 1; i++)
@@ -916,9 +916,9 @@ namespace DorlaRen
         {
             int x = 0;
 
-            // Mirror of FlipUp along the columns. The same even-size case makes column 1 copy the
-            // right border column.
-            for (int i = array.GetLength(0) / 2 - 1; i > 0; i--)
+            // Mirror of FlipUp along the columns. With an even total size the left inner column is
+            // left as it is, so the right border column is never copied.
+            for (int i = array.GetLength(0) / 2 - 1; i > 0 && i + (x + 1) * 2 < array.GetLength(0) - 1; i--)
             {
                 x++;
                 for (int j = 1; j < array.GetLength(1) - 1; j++)
