@@ -232,12 +232,7 @@ namespace DorlaRen.Tests
                 Assert.True(Shows(Get<RenderTarget2D>("noPlayerText"), "Add a Player!", Color.White));
                 Assert.Equal("Edit", Get<object>("currentSelection").ToString());
 
-                Press(Keys.P);
-                Click(Cell(2, 2));
-                Press(Keys.K);
-                Click(Cell(3, 2));
-                Press(Keys.L);
-                Click(Cell(4, 2));
+                PaintPlayerKeyAndLock();
                 Click("doneButton");
                 Assert.Equal("Save", Get<object>("currentSelection").ToString());
             });
@@ -250,12 +245,7 @@ namespace DorlaRen.Tests
             {
                 NewEditor();
                 Click("keyWinButton");
-                Press(Keys.P);
-                Click(Cell(2, 2));
-                Press(Keys.K);
-                Click(Cell(3, 2));
-                Press(Keys.L);
-                Click(Cell(4, 2));
+                PaintPlayerKeyAndLock();
                 string[] board = Saved();
 
                 Click("doneButton");

@@ -100,6 +100,19 @@ namespace DorlaRen.Tests
             Frame(Point.Zero, false);
         }
 
+        /// <summary>
+        /// Paints what the key and lock win condition needs: a player, a key and a lock in row 2.
+        /// </summary>
+        public static void PaintPlayerKeyAndLock()
+        {
+            Press(Keys.P);
+            Click(Cell(2, 2));
+            Press(Keys.K);
+            Click(Cell(3, 2));
+            Press(Keys.L);
+            Click(Cell(4, 2));
+        }
+
         public static Point Cell(int i, int j) => Get<Box[,]>("array")[i, j].hitbox.Center;
 
         /// <summary>
