@@ -344,7 +344,7 @@ namespace DorlaRen
                     {
                         if (KeyMouseReader.LeftClick() && currentlySelected != 'F')
                         {
-                            bool checking = false;
+                            bool foundCell = false;
 
                             // A single click on a cell that already holds the selected piece
                             // erases it to floor. Loops run over inner cells only, so the 'Q'
@@ -356,7 +356,7 @@ namespace DorlaRen
                                 {
                                     if (array[i, j].hitbox.Contains(KeyMouseReader.mouseState.Position))
                                     {
-                                        checking = true;
+                                        foundCell = true;
 
                                         if (array[i, j].Value == currentlySelected)
                                         {
@@ -376,7 +376,7 @@ namespace DorlaRen
                                     }
                                 }
 
-                                if (checking)
+                                if (foundCell)
                                 {
                                     break;
                                 }
@@ -384,7 +384,7 @@ namespace DorlaRen
                         }
                         else if (KeyMouseReader.LeftMouseDown())
                         {
-                            bool checking = false;
+                            bool foundCell = false;
 
                             for (int i = 1; i < array.GetLength(0) - 1; i++)
                             {
@@ -413,11 +413,11 @@ namespace DorlaRen
                                             noChangeY = -1;
                                         }
 
-                                        checking = true;
+                                        foundCell = true;
                                         break;
                                     }
                                 }
-                                if (checking)
+                                if (foundCell)
                                 {
                                     break;
                                 }
@@ -565,8 +565,8 @@ namespace DorlaRen
                 switch (winCondition)
                 {
                     case 1:
-                        bool lock1 = false;
-                        bool key1 = false;
+                        bool foundLock = false;
+                        bool foundKey = false;
 
 
                         for (int i = 0; i < array.GetLength(0); i++)
@@ -577,25 +577,25 @@ namespace DorlaRen
                                 // lock, key or player. Each cell holds a single value, so no case
                                 // is lost.
                                 if (array[i, j].Value == 'L')
-                                    lock1 = true;
+                                    foundLock = true;
                                 else if (array[i, j].Value == 'K')
-                                    key1 = true;
+                                    foundKey = true;
 
                                 else if (array[i, j].Value == 'P')
                                     foundPlayer = true;
                             }
                         }
 
-                        if (lock1 && key1)
+                        if (foundLock && foundKey)
                         {
                             if (foundPlayer)
                                 currentSelection = SavePopUps.Save;
                         }
-                        else if (lock1)
+                        else if (foundLock)
                         {
                             errorText = CustomTextClass.TextToImage("Add a Key!", Color.White);
                         }
-                        else if (key1)
+                        else if (foundKey)
                         {
                             errorText = CustomTextClass.TextToImage("Add a Lock!", Color.White);
                         }
@@ -609,7 +609,7 @@ namespace DorlaRen
 
                         break;
                     case 2:
-                        bool star2 = false;
+                        bool foundStar = false;
 
 
                         for (int i = 0; i < array.GetLength(0); i++)
@@ -617,14 +617,14 @@ namespace DorlaRen
                             for (int j = 0; j < array.GetLength(1); j++)
                             {
                                 if (array[i, j].Value == 'S')
-                                    star2 = true;
+                                    foundStar = true;
 
                                 if (array[i, j].Value == 'P')
                                     foundPlayer = true;
                             }
                         }
 
-                        if (star2)
+                        if (foundStar)
                         {
                             if (foundPlayer)
                                 currentSelection = SavePopUps.Save;
