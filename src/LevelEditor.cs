@@ -179,21 +179,21 @@ namespace DorlaRen
 
             #region Regular Buttons
 
-            int perturbation = Constants.BoxWidth * 2;
+            int paletteOffset = Constants.BoxWidth * 2;
 
-            playerButton = new Button(SpriteClass.PlayerButton, new Point(widthBound, Constants.BoxWidth + perturbation), 0.1f);
-            wallButton = new Button(SpriteClass.WallButton, new Point(widthBound, Constants.BoxWidth * 3 + perturbation), 0.1f);
-            floorButton = new Button(SpriteClass.FloorButton, new Point(widthBound, Constants.BoxWidth * 5 + perturbation), 0.1f);
-            blindButton = new Button(SpriteClass.BlindButton, new Point(widthBound, Constants.BoxWidth * 7 + perturbation), 0.1f);
-            rectilinearButton = new Button(SpriteClass.RectilinearButton, new Point(widthBound, Constants.BoxWidth * 11 + perturbation), 0.1f);
-            hunterButton = new Button(SpriteClass.HunterButton, new Point(widthBound, Constants.BoxWidth * 9 + perturbation), 0.1f);
-            splitButton = new Button(SpriteClass.SplitButton, new Point(widthBound, Constants.BoxWidth * 13 + perturbation), 0.1f);
-            bomberButton = new Button(SpriteClass.BomberButton, new Point(widthBound, Constants.BoxWidth * 15 + perturbation), 0.1f);
+            playerButton = new Button(SpriteClass.PlayerButton, new Point(widthBound, Constants.BoxWidth + paletteOffset), 0.1f);
+            wallButton = new Button(SpriteClass.WallButton, new Point(widthBound, Constants.BoxWidth * 3 + paletteOffset), 0.1f);
+            floorButton = new Button(SpriteClass.FloorButton, new Point(widthBound, Constants.BoxWidth * 5 + paletteOffset), 0.1f);
+            blindButton = new Button(SpriteClass.BlindButton, new Point(widthBound, Constants.BoxWidth * 7 + paletteOffset), 0.1f);
+            rectilinearButton = new Button(SpriteClass.RectilinearButton, new Point(widthBound, Constants.BoxWidth * 11 + paletteOffset), 0.1f);
+            hunterButton = new Button(SpriteClass.HunterButton, new Point(widthBound, Constants.BoxWidth * 9 + paletteOffset), 0.1f);
+            splitButton = new Button(SpriteClass.SplitButton, new Point(widthBound, Constants.BoxWidth * 13 + paletteOffset), 0.1f);
+            bomberButton = new Button(SpriteClass.BomberButton, new Point(widthBound, Constants.BoxWidth * 15 + paletteOffset), 0.1f);
 
-            superButton = new Button(SpriteClass.SuperButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth + perturbation), 0.1f);
-            eatButton = new Button(SpriteClass.EatButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 3 + perturbation), 0.1f);
-            bombButton = new Button(SpriteClass.BombButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 5 + perturbation), 0.1f);
-            shooterButton = new Button(SpriteClass.ShooterButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 7 + perturbation), 0.1f);
+            superButton = new Button(SpriteClass.SuperButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth + paletteOffset), 0.1f);
+            eatButton = new Button(SpriteClass.EatButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 3 + paletteOffset), 0.1f);
+            bombButton = new Button(SpriteClass.BombButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 5 + paletteOffset), 0.1f);
+            shooterButton = new Button(SpriteClass.ShooterButton, new Point(widthBound + Constants.BoxWidth * 3, Constants.BoxWidth * 7 + paletteOffset), 0.1f);
 
             mirrorDownButton = new Button(SpriteClass.MirrorDown, topRow + new Point(Constants.BoxWidth * 3, heightBound), new Point(Constants.BoxWidth * 2), 0.2f);
             mirrorUpButton = new Button(SpriteClass.MirrorUp, topRow + new Point(mirrorDownButton.hitbox.Right + Constants.BoxWidth * 2, heightBound), new Point(Constants.BoxWidth * 2), 0.2f);
@@ -209,16 +209,16 @@ namespace DorlaRen
             errorPoint = exitButton.hitbox.Location + new Point(Constants.BoxWidth * 3, 0);
             noPlayerPoint = errorPoint + new Point(0, Constants.BoxWidth * 2);
 
-            Point heightCheckPoint = new Point(13, 14);
+            Point upButtonOffset = new Point(13, 14);
 
             widthText = CustomTextClass.TextToImage("Width:" + (widthAmount - 2), Color.Yellow);
             widthTextPos = new Vector2(Constants.BoxWidth);
-            increaseWidthButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(widthTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 - heightCheckPoint.Y - Constants.BoxWidth / 2), 0.1f);
+            increaseWidthButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(widthTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
             decreaseWidthButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)(widthTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             heightText = CustomTextClass.TextToImage("Height:" + (heightAmount - 2), Color.Yellow);
             heightTextPos = widthTextPos + new Vector2(widthText.Width + Constants.BoxWidth, 0);
-            increaseHeightButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(heightTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 - heightCheckPoint.Y - Constants.BoxWidth / 2), 0.1f);
+            increaseHeightButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(heightTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
             decreaseHeightButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)(heightTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             Point topButtons = new Point(Constants.BoxWidth * 23 / 2, Constants.BoxWidth / 2);
@@ -276,7 +276,7 @@ namespace DorlaRen
             timerText = CustomTextClass.TextToImage(((timerSteps) * timerMultiplier) + " sec", Color.White);
             timerPoint = new Point(timerButton.hitbox.Right + timerButtonText.Width + Constants.BoxWidth * 3 / 2, Constants.BoxWidth);
 
-            timerIncreaseButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + timerPoint.X, Constants.BoxWidth + timerText.Height / 2 - heightCheckPoint.Y - Constants.BoxWidth / 2), 0.1f);
+            timerIncreaseButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + timerPoint.X, Constants.BoxWidth + timerText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
             timerDecreaseButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + timerPoint.X, Constants.BoxWidth + timerText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             timerButtonManager.Add(new Button[] { timerIncreaseButton, timerDecreaseButton });
@@ -284,7 +284,7 @@ namespace DorlaRen
             healthText = CustomTextClass.TextToImage("Hit Points: " + health, Color.White);
             healthPoint = new Point(timerPoint.X + timerText.Width + Constants.BoxWidth, Constants.BoxWidth);
 
-            healthIncreaseButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth * 2 + healthPoint.X, Constants.BoxWidth + healthText.Height / 2 - heightCheckPoint.Y - Constants.BoxWidth / 2), 0.1f);
+            healthIncreaseButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth * 2 + healthPoint.X, Constants.BoxWidth + healthText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
             healthDecreaseButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth * 2 + healthPoint.X, Constants.BoxWidth + healthText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             buttonManager.Add(new Button[] { healthIncreaseButton, healthDecreaseButton });
