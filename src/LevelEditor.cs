@@ -52,7 +52,7 @@ namespace DorlaRen
             Save,
             ConfirmSave
         }
-        SavePopUps currentSelection;
+        SavePopUps currentPopUp;
 
         private Point saveLocation;
 
@@ -329,7 +329,7 @@ namespace DorlaRen
         {
             #region SavePopUps
 
-            switch (currentSelection)
+            switch (currentPopUp)
             {
                 case SavePopUps.Edit:
                     // Ignores grid input for the first half second after entering or returning to
@@ -455,7 +455,7 @@ namespace DorlaRen
             // One action is handled per frame through the else-if chain, and each branch clears
             // its own buttonPressed flag so the action fires once. Keyboard shortcuts are checked
             // even while a save popup is open, because this chain runs regardless of
-            // currentSelection.
+            // currentPopUp.
             if (KeyMouseReader.KeyPressed(Keys.W) || wallButton.buttonPressed)
             {
                 currentlySelected = 'W';
@@ -589,7 +589,7 @@ namespace DorlaRen
                         if (foundLock && foundKey)
                         {
                             if (foundPlayer)
-                                currentSelection = SavePopUps.Save;
+                                currentPopUp = SavePopUps.Save;
                         }
                         else if (foundLock)
                         {
@@ -627,7 +627,7 @@ namespace DorlaRen
                         if (foundStar)
                         {
                             if (foundPlayer)
-                                currentSelection = SavePopUps.Save;
+                                currentPopUp = SavePopUps.Save;
                         }
                         else
                         {
@@ -648,7 +648,7 @@ namespace DorlaRen
                             }
                         }
                         if (foundPlayer)
-                            currentSelection = SavePopUps.Save;
+                            currentPopUp = SavePopUps.Save;
                         else
                             noPlayerText = CustomTextClass.TextToImage("Add a Player!", Color.White);
 
@@ -693,13 +693,13 @@ namespace DorlaRen
             else if (saveExitButton.buttonPressed)
             {
                 timer = 0;
-                currentSelection = SavePopUps.Edit;
+                currentPopUp = SavePopUps.Edit;
                 saveExitButton.buttonPressed = false;
             }
             else if (confirmSaveButton.buttonPressed)
             {
                 timer = 0;
-                currentSelection = SavePopUps.Edit;
+                currentPopUp = SavePopUps.Edit;
                 confirmSaveButton.buttonPressed = false;
             }
             else if (increaseWidthButton.buttonPressed || KeyMouseReader.KeyPressed(Keys.Right))
@@ -968,7 +968,7 @@ namespace DorlaRen
 
             System.IO.File.WriteAllLines(filename, lines);
 
-            currentSelection = SavePopUps.ConfirmSave;
+            currentPopUp = SavePopUps.ConfirmSave;
 
             // The save buttons still hold buttonPressed here because Update clears each flag only
             // after SaveBoard returns. That is what lets this choose the message.
@@ -1050,7 +1050,7 @@ namespace DorlaRen
 
             sb.Draw(healthText, healthPoint.ToVector2(), Color.White);
 
-            switch (currentSelection)
+            switch (currentPopUp)
             {
                 case SavePopUps.Edit:
                     break;

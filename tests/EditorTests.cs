@@ -230,11 +230,11 @@ namespace DorlaRen.Tests
                 Press(Keys.Enter);
                 Assert.True(Shows(Get<RenderTarget2D>("errorText"), "Add a Key and a Lock!", Color.White));
                 Assert.True(Shows(Get<RenderTarget2D>("noPlayerText"), "Add a Player!", Color.White));
-                Assert.Equal("Edit", Get<object>("currentSelection").ToString());
+                Assert.Equal("Edit", Get<object>("currentPopUp").ToString());
 
                 PaintPlayerKeyAndLock();
                 Click("doneButton");
-                Assert.Equal("Save", Get<object>("currentSelection").ToString());
+                Assert.Equal("Save", Get<object>("currentPopUp").ToString());
             });
         }
 
@@ -254,7 +254,7 @@ namespace DorlaRen.Tests
                 Assert.True(Shows(Get<RenderTarget2D>("confirmSaveText"), "Saved to custom Level 1", Color.Yellow));
                 Assert.Equal("Custom Level 1: saved", Menu.customLevels[0]);
                 Click("confirmSaveButton");
-                Assert.Equal("Edit", Get<object>("currentSelection").ToString());
+                Assert.Equal("Edit", Get<object>("currentPopUp").ToString());
 
                 string[] before = Directory.GetFiles(".");
                 Click("doneButton");
@@ -267,7 +267,7 @@ namespace DorlaRen.Tests
 
                 Click("doneButton");
                 Click("saveExitButton");
-                Assert.Equal("Edit", Get<object>("currentSelection").ToString());
+                Assert.Equal("Edit", Get<object>("currentPopUp").ToString());
             });
         }
 

@@ -34,7 +34,7 @@ namespace DorlaRen.Tests
                 Press(Keys.Enter);
                 Assert.Null(Get<RenderTarget2D>("errorText"));
                 Assert.True(Shows(Get<RenderTarget2D>("noPlayerText"), "Add a Player!", Color.White));
-                Assert.Equal("Edit", Get<object>("currentSelection").ToString());
+                Assert.Equal("Edit", Get<object>("currentPopUp").ToString());
 
                 Click("starWinButton");
                 Press(Keys.Enter);
@@ -47,7 +47,7 @@ namespace DorlaRen.Tests
                 Assert.Null(Get<RenderTarget2D>("errorText"));
                 Assert.Null(Get<RenderTarget2D>("noPlayerText"));
                 Press(Keys.Enter);
-                Assert.Equal("Save", Get<object>("currentSelection").ToString());
+                Assert.Equal("Save", Get<object>("currentPopUp").ToString());
             });
         }
 
