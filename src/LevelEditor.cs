@@ -1,7 +1,6 @@
 using Microsoft.Xna.Framework;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using System;
 using System.IO;
 
@@ -213,13 +212,13 @@ namespace DorlaRen
 
             widthText = CustomTextClass.TextToImage("Width:" + (widthAmount - 2), Color.Yellow);
             widthTextPos = new Vector2(Constants.BoxWidth);
-            increaseWidthButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(widthTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
-            decreaseWidthButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)(widthTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
+            increaseWidthButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)widthTextPos.X + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
+            decreaseWidthButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)widthTextPos.X + Constants.BoxWidth / 4, Constants.BoxWidth + widthText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             heightText = CustomTextClass.TextToImage("Height:" + (heightAmount - 2), Color.Yellow);
             heightTextPos = widthTextPos + new Vector2(widthText.Width + Constants.BoxWidth, 0);
-            increaseHeightButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)(heightTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
-            decreaseHeightButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)(heightTextPos.X) + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
+            increaseHeightButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + (int)heightTextPos.X + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
+            decreaseHeightButton = new Button(SpriteClass.DownButton, new Point(Constants.BoxWidth + (int)heightTextPos.X + Constants.BoxWidth / 4, Constants.BoxWidth + heightText.Height / 2 + Constants.BoxWidth / 2), 0.1f);
 
             Point topButtons = new Point(Constants.BoxWidth * 23 / 2, Constants.BoxWidth / 2);
             Point topButtonSize = new Point(SpriteClass.KeyLockButton.Height * 2);
@@ -239,7 +238,7 @@ namespace DorlaRen
             Point bottomWinButtons = new Point(Constants.BoxWidth * 18, Constants.BoxWidth);
 
             keyButton = new Button(SpriteClass.KeyButton, bottomWinButtons, 0.1f);
-            lockButton = new Button(SpriteClass.LockButton, bottomWinButtons + new Point(Constants.BoxWidth * 2 + Constants.BoxWidth, 0), 0.1f);
+            lockButton = new Button(SpriteClass.LockButton, bottomWinButtons + new Point(Constants.BoxWidth * 3, 0), 0.1f);
 
             starButton = new Button(SpriteClass.FoodButton, bottomWinButtons, 0.1f);
 
@@ -273,7 +272,7 @@ namespace DorlaRen
 
             timerButtonText = CustomTextClass.TextToImage("Timer?", Color.White);
             timerTextPoint = darkPoint + new Point(0, checkButtonSize.Y);
-            timerText = CustomTextClass.TextToImage(((timerSteps) * timerMultiplier) + " sec", Color.White);
+            timerText = CustomTextClass.TextToImage(timerSteps * timerMultiplier + " sec", Color.White);
             timerPoint = new Point(timerButton.hitbox.Right + timerButtonText.Width + Constants.BoxWidth * 3 / 2, Constants.BoxWidth);
 
             timerIncreaseButton = new Button(SpriteClass.UpButton, new Point(Constants.BoxWidth + timerPoint.X, Constants.BoxWidth + timerText.Height / 2 - upButtonOffset.Y - Constants.BoxWidth / 2), 0.1f);
@@ -686,8 +685,7 @@ namespace DorlaRen
             {
                 // A GUID name is written without an extension into the working directory. Unlike
                 // the custom slots, it does not reinitialise the menu.
-                string saveFile = Guid.NewGuid().ToString();
-                SaveBoard(saveFile);
+                SaveBoard(Guid.NewGuid().ToString());
                 saveGUID.buttonPressed = false;
             }
             else if (saveExitButton.buttonPressed)
@@ -800,7 +798,7 @@ namespace DorlaRen
                 if (timerSteps < 10)
                 {
                     timerSteps++;
-                    timerText = CustomTextClass.TextToImage(((timerSteps) * timerMultiplier) + " sec", Color.White);
+                    timerText = CustomTextClass.TextToImage(timerSteps * timerMultiplier + " sec", Color.White);
                 }
                 timerIncreaseButton.buttonPressed = false;
             }
@@ -809,7 +807,7 @@ namespace DorlaRen
                 if (timerSteps > 1)
                 {
                     timerSteps--;
-                    timerText = CustomTextClass.TextToImage(((timerSteps) * timerMultiplier) + " sec", Color.White);
+                    timerText = CustomTextClass.TextToImage(timerSteps * timerMultiplier + " sec", Color.White);
                 }
                 timerDecreaseButton.buttonPressed = false;
             }
@@ -966,7 +964,7 @@ namespace DorlaRen
                 lines[array.GetLength(1)] += "0";
             }
 
-            System.IO.File.WriteAllLines(filename, lines);
+            File.WriteAllLines(filename, lines);
 
             currentPopUp = SavePopUps.ConfirmSave;
 
